@@ -233,8 +233,14 @@ namespace VALBEZA
 			UpdataCommand1.Parameters[7].Value = p11_08;
 			UpdataCommand1.Parameters[8].Value = p11_09;
 			OleDbConnection1.Open();
-			UpdataCommand1.ExecuteNonQuery();
-			OleDbConnection1.Close();
+			try
+			{
+				UpdataCommand1.ExecuteNonQuery();
+			}
+			finally
+			{
+				OleDbConnection1.Close();
+			}
 		}
 		//增加新的电子申请
 		public void visit_h_new()
@@ -322,8 +328,14 @@ namespace VALBEZA
 			UpdataCommand1.Parameters[37].Value = p11_37;
 			UpdataCommand1.Parameters[38].Value = p11_38; 
 			OleDbConnection1.Open();
-			UpdataCommand1.ExecuteNonQuery();
-			OleDbConnection1.Close();
+			try
+			{
+				UpdataCommand1.ExecuteNonQuery();
+			}
+			finally
+			{
+				OleDbConnection1.Close();
+			}
 		}	
 
 		//判断是否已经存在该申请单编号
@@ -773,8 +785,14 @@ namespace VALBEZA
 			UpdataCommand1.Parameters[8].Value = p11_08;
 			UpdataCommand1.Parameters[9].Value = p11_09;
 			OleDbConnection1.Open();
-			UpdataCommand1.ExecuteNonQuery();
-			OleDbConnection1.Close();
+			try
+			{
+				UpdataCommand1.ExecuteNonQuery();
+			}
+			finally
+			{
+				OleDbConnection1.Close();
+			}
 		}	
 
 		//费用查询12

@@ -836,15 +836,13 @@ namespace VALBEZA
 		//數字判斷isNumeric
 		public static bool isNumeric(string str)
 		{
-			int ra;
 			bool result = true;
 			try 
 			{
-				ra = int.Parse(str);
+				int.Parse(str);
 			}
 			catch 
 			{
-				ra = 0;
 				result = false;
 			}
 			return  result;

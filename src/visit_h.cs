@@ -799,7 +799,6 @@ namespace VALBEZA
 		public void visit_h_place_query()
 		{
 			visit_h_connection(); 
-			OleDbDataAdapter1 = new OleDbDataAdapter("SELECT  * FROM pt1_visit_h_s order by p11_ID DESC",OleDbConnection1);
 			if (p11_01 == "-所有办事处-")
 			{
 				OleDbDataAdapter1 = new OleDbDataAdapter("SELECT * FROM pt1_visit_h_s order by p11_ID DESC",OleDbConnection1);
